@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class RatDeathInAttack : DeadInAttackBehaviour  {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	override public void Play() {
+		base.Play();
+		Sprite.startAtRandomFrame = false;
+		Sprite.PlayOnce("DeathInAttack");
+		FadeOut(2);
+	}
+}

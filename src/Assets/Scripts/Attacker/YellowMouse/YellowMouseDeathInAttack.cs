@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class YellowMouseDeathInAttack : DeadInAttackBehaviour
+{	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	
+	override public void Play() {
+		base.Play();
+		Sprite.startAtRandomFrame = false;
+		Sprite.PlayOnce("DeathInAttack");
+		FadeOut(2);
+	}
+}

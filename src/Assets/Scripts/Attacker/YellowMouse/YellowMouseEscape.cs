@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class YellowMouseEscape : EscapeBehaviour {
+
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	override public void Play() {
+		
+		base.Play();
+		
+	
+		
+		Sprite.startAtRandomFrame = true;
+		Sprite.Play("Escape");
+	}
+}

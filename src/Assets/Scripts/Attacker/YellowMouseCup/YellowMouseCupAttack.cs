@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class YellowMouseCupAttack : AttackBehaviour {
+	
+	
+	override public void Play() {
+		base.Play();
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class YellowMouseCupDeathInAttack : DeadInAttackBehaviour
+
+{
+	// Use this for initialization
+	void Start () {
+	}
+
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	override public void Play() {
+		base.Play();
+		
+		Sprite.startAtRandomFrame = false;
+		
+		Sprite.PlayOnce("Break");
+		
+		FadeOut(1);
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AudioManager : MonoBehaviour
+{
+
+    public SoundManager Sound;
+    public SoundManager Music;
+}

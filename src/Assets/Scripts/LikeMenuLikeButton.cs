@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class LikeMenuLikeButton : OTButton
+{
+	protected override void OnToched()
+	{
+		base.OnToched();
+		AppRater rate = GameObject.Find("AppRater").GetComponent<AppRater>() as AppRater;
+		rate.ShowRateMenu();
+		LikeMenu.Close ();
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using AlveTo.Game.MyLovelyCheese;
+
+public class PauseButton : OTButton {
+	protected override void OnToched() {
+		base.OnToched();
+
+		PauseManager.Show();
+	}
+}

@@ -1,0 +1,87 @@
+using UnityEngine;
+using AlveTo.Game.MyLovelyCheese;
+using UnityEngine.SocialPlatforms;
+
+public class OMGoogleGameServices : OMGameServiceBase
+{
+    static GameObject _GameObject;
+    static OMGoogleGameServices _GameService;
+    static string _ServiceStatus;
+
+    OMGoogleGameServices()
+    {
+        Social.Active = new GPGSocial();
+    }
+
+    public override void Authenticate()
+    {
+        if (!IsAuthenticated)
+        {
+            NerdGPG.Instance().CheckStatus(OnCheckStatus);
+        }
+    }
+
+    public void OnCheckStatus(string msg)
+    {
+        OTDebug.Message(msg);
+        _ServiceStatus = msg;
+        if (_ServiceStatus != OMGameServiceMessage.SUCCESS)
+            OnAuthenticate(false);
+        else
+            Social.localUser.Authenticate(OnAuthenticate);
+    }
+
+    public override void ShowProfileUI()
+    {
+        base.ShowProfileUI();
+        Social.ShowLeaderboardUI();
+    }
+
+    public override void ShowLeaderboardUI()
+    {
+        base.ShowLeaderboardUI();
+        Social.ShowLeaderboardUI();
+    }
+
+    public override void PostScore(string leaderboardId, long score)
+    {
+        Social.ReportScore(score, leaderboardId, OnPostScore);  
+    }
+
+    public static OMGoogleGameServices Instance()
+    {
+        if (_GameService == null)
+        {
+            _GameService = new OMGoogleGameServices();
+        }
+        return _GameService;
+    }
+
+    public override string Name
+    {
+        get
+        {
+            return "Google Game Services";
+        }
+    }
+
+    void OnAuthenticate(bool state)
+    {
+        if (state)
+        {
+            OnServiceReady();
+        }
+        else
+        {
+            OnServiceNotReady(_ServiceStatus);
+        }
+    }
+
+    void OnPostScore(bool state)
+    {
+        if (state)
+            OnScorePosted(string.Empty);
+        else
+            OnScoreNotPosted(string.Empty, string.Empty);
+    }
+}
