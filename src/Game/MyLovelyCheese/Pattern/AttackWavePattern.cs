@@ -202,6 +202,11 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
 			return IntegrateMovementPatterns(mpList);
 		}
+
+		protected MovementPattern[] AddOppositeAttackers(MovementPattern[] mps, int numOfAttackers, int minAttackSpeed, int maxAttackSpeed, int speedMultiplier, bool showWarning = true, bool isRowGapped = true)
+		{
+			return AddOppositeAttackers(mps, numOfAttackers, minAttackSpeed, maxAttackSpeed, speedMultiplier, isRowGapped);
+		}
 		
 		
 		protected MovementPattern[] ByShareDisturb(MovementPattern[] mp, AttackerShare[] shares)
@@ -265,7 +270,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 			return Convert.ToBoolean(a);
 		}
 		
-		protected AttackerType RandomAttackerFrom(AttackerType[] attakerTypes)
+		protected AttackerType RandomAttackerFrom(params AttackerType[] attakerTypes)
 		{
 			int a = UnityEngine.Random.Range(0, attakerTypes.Length);
 			
