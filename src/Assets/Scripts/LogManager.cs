@@ -15,6 +15,6 @@ public class LogManager : MonoBehaviour {
     }
     void Awake()
     {
-        
+        Init();
     }
 }

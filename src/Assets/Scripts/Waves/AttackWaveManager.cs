@@ -414,7 +414,7 @@ public class AttackWaveManager : MonoBehaviour {
 		
 		// continue mouse at 2nd sec
 		yield return new WaitForSeconds(2.0f);
-		Destroy(tut1);
+		Destroy(tut1.gameObject);
 		
 		mouse.GetComponent<AttackBehaviour>().Resume();
         
