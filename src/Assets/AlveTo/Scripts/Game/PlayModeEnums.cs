@@ -1,0 +1,6 @@
+namespace AlveTo.Game.MyLovelyCheese
+{
+	public enum PlayModePenaltyType { None }
+
+	public enum PlayModeAttackWavePatternType { }
+}

@@ -1,0 +1,4 @@
+namespace AlveTo.Game
+{
+    public enum GUIHorizontalAlignment { Left, Center, Right }
+}

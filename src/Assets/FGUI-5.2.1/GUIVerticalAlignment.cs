@@ -1,0 +1,4 @@
+namespace AlveTo.Game
+{
+    public enum GUIVerticalAlignment { Top, Center, Bottom }
+}

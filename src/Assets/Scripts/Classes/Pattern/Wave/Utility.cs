@@ -1,0 +1,3 @@
+namespace AlveTo.Game.MyLovelyCheese.Utility
+{
+}

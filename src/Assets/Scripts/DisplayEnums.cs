@@ -1,0 +1,6 @@
+namespace AlveTo.Game
+{
+    public enum DisplayType { Mobile, Tablet }
+
+    public enum DensityQualifier { ldpi, mdpi, hdpi, xhdpi, wxhdpi }
+}

@@ -1,0 +1,3 @@
+public enum MultiplierType { Multiply, Sum, Multiple = Sum }
+
+public enum ScoreType { None, Ascending, Descending }

@@ -1,0 +1,4 @@
+namespace AlveTo.Game.MyLovelyCheese
+{
+    public enum GridPointSide { None, Left, Right, Random }
+}

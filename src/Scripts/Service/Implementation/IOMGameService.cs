@@ -1,0 +1,7 @@
+public interface IOMGameService {
+    event System.Action ServiceReady;
+    event System.Action<string> ServiceNotReady;
+    string Name { get; }
+    bool IsAuthenticated { get; }
+    void Authenticate();
+}
