@@ -55,7 +55,7 @@ public class OT : MonoBehaviour
 			return null;
 		touched = hit;
 		try { hit.onInput(hit); }
-		catch (Exception e) { Engine.Write("Exception: " + e.GetType().Name + ": " + e.Message); }
+		catch (Exception e) { Engine.LogException(e); }
 		finally { touched = null; }
 		return hit;
 	}

@@ -104,7 +104,7 @@ namespace UnityEngine
 
         public static void Focus(bool hasFocus)
         {
-            foreach (var b in objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray())
+            foreach (var b in Behaviours())
                 if (!b.destroyed) Send(b, "OnApplicationFocus", hasFocus);
         }
 
@@ -117,8 +117,10 @@ namespace UnityEngine
             Screen.dpi = dpi;
         }
 
-        static MonoBehaviour[] Running() =>
-            objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToArray();
+        static MonoBehaviour[] Behaviours() =>
+            objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToArray();
+
+        static MonoBehaviour[] Running() => Behaviours().Where(b => b.enabled).ToArray();
 
         static bool Runs(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
 
@@ -146,7 +148,7 @@ namespace UnityEngine
             catch (TargetInvocationException e) { LogException(e.InnerException); }
         }
 
-        internal static void LogException(Exception e) =>
+        public static void LogException(Exception e) =>
             Write("Exception: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0].Split(" in ")[0].Trim());
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
