@@ -18,6 +18,10 @@ public abstract class Fresh : IDisposable
 		Scenes.Register();
 		Engine.Reset();
 		Engine.Log = Log;
+		// The ads manager's static state outlives Engine.Reset: ads received in earlier tests are forgotten here.
+		bool on = AdsManager.Enabled;
+		AdsManager.Enabled = false;
+		AdsManager.Enabled = on;
 	}
 
 	protected void Load(string scene, float seconds = 0)
@@ -26,8 +30,11 @@ public abstract class Fresh : IDisposable
 		Engine.Advance(seconds);
 	}
 
+	// Leave the scene as the player would (OnDisable unhooks the game's static handlers) and hide what the ad stand-ins show.
 	public void Dispose()
 	{
+		Engine.LoadScene("");
+		AdsManager.HideAllBanners();
 		Engine.Reset();
 		Engine.Log = null;
 	}

@@ -7,24 +7,8 @@ using UnityEngine;
 using Xunit;
 
 // One test a job of jobs.md (1-14): each loads a scene through the host's builders and plays it with taps, keys and clicks.
-public class JobTests : Fresh, IDisposable
+public class JobTests : Fresh
 {
-	// A new start: the ads manager's static state outlives Engine.Reset, so ads received in earlier tests are forgotten here.
-	public JobTests()
-	{
-		bool on = AdsManager.Enabled;
-		AdsManager.Enabled = false;
-		AdsManager.Enabled = on;
-	}
-
-	// Leave the scene as the player would (OnDisable unhooks the game's static handlers) and hide what the ad stand-ins show.
-	void IDisposable.Dispose()
-	{
-		Engine.LoadScene("");
-		AdsManager.HideAllBanners();
-		Dispose();
-	}
-
 	static OTObject O(string name) => OT.ObjectByName(name);
 	static string Text(string name) => ((OTTextSprite)O(name)).text;
 	static AttackWaveManager Waves => GameObject.Find("WaveManager").GetComponent<AttackWaveManager>();
