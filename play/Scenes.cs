@@ -255,18 +255,25 @@ public static class Scenes
 		}
 	}
 
-	static void Plain(string name, float w, float h, int depth)
+	static void Plain(string name, float w, float h, int depth, bool cover = false)
 	{
-		Proto(name, () => Sprite(name, 0, 0, w, h, depth, null));
+		Proto(name, () => Cover(Sprite(name, 0, 0, w, h, depth, null), cover));
+	}
+
+	// A cover, a full-screen menu or a popup catches the taps that land on it, like Orthello's registerInput.
+	static GameObject Cover(GameObject go, bool catches = true)
+	{
+		go.GetComponent<OTObject>().registerInput = catches;
+		return go;
 	}
 
 	static void Prototypes()
 	{
 		Plain("Logo", 1280, 960, -45);
 		Plain("SplashScreen", 1280, 960, -45);
-		Plain("FadeCover", 1280, 960, -100);
+		Plain("FadeCover", 1280, 960, -100, true);
 		Plain("AdBackground", 1280, 100, -20);
-		Plain("TransparentCover", 1280, 960, -40);
+		Plain("TransparentCover", 1280, 960, -15, true);
 		Plain("Tips", 800, 120, -75);
 		foreach (string name in new[] { "Tut1", "Tut2", "Tut3", "Enjoy" })
 			Plain(name, 420, 200, -45);
@@ -297,14 +304,14 @@ public static class Scenes
 
 		Proto("LikeMenu", () =>
 		{
-			GameObject go = Sprite("LikeMenu", 0, 0, 700, 420, -50, null);
+			GameObject go = Cover(Sprite("LikeMenu", 0, 0, 700, 420, -50, null));
 			Sprite("Like", -150, -100, 200, 100, -51, go, typeof(LikeMenuLikeButton));
 			Sprite("Unlike", 150, -100, 200, 100, -51, go, typeof(LikeMenuUnlikeButton));
 			return go;
 		});
 		Proto("PlayModePurchaseMenu", () =>
 		{
-			GameObject go = Sprite("PlayModePurchaseMenu", 0, 0, 1000, 700, -50, null);
+			GameObject go = Cover(Sprite("PlayModePurchaseMenu", 0, 0, 1000, 700, -50, null));
 			Text("PurchaseMenuQuote", 0, 300, -51, go, "");
 			Text("PurchaseMenuTitle", 0, 240, -51, go, "");
 			Sprite("Screenshot", -220, 20, 400, 300, -51, go);
@@ -331,7 +338,7 @@ public static class Scenes
 		});
 		Proto("PauseMenu", () =>
 		{
-			GameObject go = Sprite("PauseMenu", 0, 0, 1280, 960, -70, null, typeof(PauseMenu));
+			GameObject go = Cover(Sprite("PauseMenu", 0, 0, 1280, 960, -70, null, typeof(PauseMenu)));
 			GameObject bg = Sprite("PauseBg", 0, 40, 500, 400, -71, go);
 			Sprite("ResumeButton", 0, 80, 300, 100, -72, bg, typeof(ResumeButton));
 			Sprite("ExitButton", 0, -60, 300, 100, -72, bg, typeof(ExitButton));
@@ -339,7 +346,7 @@ public static class Scenes
 		});
 		Proto("GameOverCover", () =>
 		{
-			GameObject go = Sprite("GameOverCover", 0, 0, 1280, 960, -60, null, typeof(GameOverMenu));
+			GameObject go = Cover(Sprite("GameOverCover", 0, 0, 1280, 960, -60, null, typeof(GameOverMenu)));
 			GameObject menu = Sprite("GameOverMenu", 0, 0, 700, 560, -61, go);
 			Text("Score", 0, 120, -62, menu, "");
 			Sprite("HighscoreTag", 220, 200, 160, 80, -63, menu, typeof(HighscoreTag));

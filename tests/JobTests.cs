@@ -148,6 +148,8 @@ public class JobTests : Fresh
 		Tap("HellCat");
 		Engine.Advance(0.5f);
 		Assert.Equal(("Hell Cat", "$0.99"), (Text("PurchaseMenuTitle"), Text("PurchaseMenuPrice")));
+		Tap("ClassicCat");
+		Assert.Equal(("PlayMenu", "Hell Cat"), (Engine.CurrentScene, Text("PurchaseMenuTitle")));
 		Engine.PressKey(KeyCode.Escape);
 		Engine.Advance(0.5f);
 		Assert.Null(O("PlayModePurchaseMenu"));
@@ -193,6 +195,7 @@ public class JobTests : Fresh
 		Load("Level", 7);
 		Assert.NotNull(O("Yellow-Mouse"));
 		Assert.NotNull(O("Tut1"));
+		Assert.Equal("TransparentCover", OT.Tap(O("Yellow-Mouse")).name);
 		Assert.True(Until(() => O("Tut2") != null, 5));
 		Assert.Null(O("Tut1"));
 		Assert.NotNull(O("FingerTip"));
@@ -200,7 +203,7 @@ public class JobTests : Fresh
 		Engine.Advance(0.2f);
 		Assert.Null(O("Tut2"));
 		Assert.True(Until(() => O("Tut3") != null, 6));
-		Assert.NotNull(O("RollingBlade"));
+		Assert.Equal("TransparentCover", OT.Tap(O("RollingBlade")).name);
 		Assert.True(Until(() => O("Enjoy") != null, 6));
 		Assert.True(Until(() => Waves.WaveNum == 1, 3));
 		Assert.Null(O("Enjoy"));
@@ -216,6 +219,7 @@ public class JobTests : Fresh
 		Assert.Equal("DeathInEscape", mouse.animationName);
 		Assert.Matches("Sound: mouse_hit[12]", Log.ToString());
 		Assert.Equal("100", Text("ScoreBoard"));
+		Assert.True(Until(() => Waves.WaveNum == 1, 12)); // the tutorial's cover is down
 		Tap("Yellow-Mouse");
 		Assert.Equal("150", Text("ScoreBoard"));
 		Tap("Yellow-Mouse");
@@ -223,8 +227,7 @@ public class JobTests : Fresh
 		Assert.Contains("Sound: mouse_smashed", Log.ToString());
 		Assert.Equal("Smash Kill", Text("KillSignTitle"));
 		Assert.False(mouse.visible);
-		Assert.True(Until(() => O("Tut3") != null, 6));
-		Tap("RollingBlade");
+		Assert.NotNull(OT.Tap(OT.CreateSpriteAt("RollingBlade", new Vector2(0, 300))));
 		Assert.Contains("Sound: blade_hit", Log.ToString());
 		Assert.Equal(new[] { "Happy", "Happy", "Angry" }, Lives);
 	}
@@ -242,6 +245,7 @@ public class JobTests : Fresh
 		Assert.Contains("Sound: cheese_bite", Log.ToString());
 		Assert.Matches("Sound: Escaped[12]", Log.ToString());
 		Assert.True(Until(() => O("GameOverCover") != null, 60));
+		Assert.Equal("GameOverCover", OT.Tap(O("Background")).name);
 		Assert.Equal(new[] { "Angry", "Angry", "Angry" }, Lives);
 		Assert.Equal("100", Text("Score"));
 		Assert.NotNull(O("HighscoreTag"));
@@ -268,6 +272,7 @@ public class JobTests : Fresh
 		Tap("PauseButton");
 		Assert.NotNull(O("PauseMenu"));
 		Assert.NotNull(O("Tips"));
+		Assert.Equal("PauseMenu", OT.Tap(attacker).name);
 		Vector2 at = attacker.position;
 		Engine.Advance(1);
 		Assert.Equal(at, attacker.position);
@@ -342,6 +347,7 @@ public class JobTests : Fresh
 		Load("PlayMenu", 1);
 		Assert.Null(O("LikeMenu"));
 		Load("PlayMenu", 1);
+		Assert.Equal("LikeMenu", OT.Tap(O("Play")).name);
 		Tap("Like");
 		Assert.Null(O("LikeMenu"));
 		Engine.Advance(0.6f);

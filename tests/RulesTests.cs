@@ -157,6 +157,7 @@ public class RulesTests : Fresh
 	public void ScoreBoardScoresKillsSmashesAndAwardsALifeOrAPerfectScore()
 	{
 		ScoreBoard board = Level<ScoreBoard>();
+		Engine.Advance(1); // past the fade-in cover
 		LifeManager lives = UnityEngine.Object.FindObjectOfType(typeof(LifeManager)) as LifeManager;
 		int mice = 0;
 		Func<float, bool, OTObject> mouse = (x, attacking) =>

@@ -49,10 +49,10 @@ public class OT : MonoBehaviour
 		Engine.SetMousePosition(new Vector3(worldPoint.x + Screen.width / 2f, worldPoint.y + Screen.height / 2f, 0));
 		OTObject hit = null;
 		foreach (OTObject o in All())
-			if (o.gameObject.activeInHierarchy && o.visible && o.onInput != null && o.Holds(worldPoint) && (hit == null || o.depth <= hit.depth))
+			if (o.gameObject.activeInHierarchy && o.visible && (o.onInput != null || o.registerInput) && o.Holds(worldPoint) && (hit == null || o.depth <= hit.depth))
 				hit = o;
-		if (hit == null)
-			return null;
+		if (hit == null || hit.onInput == null)
+			return hit;
 		touched = hit;
 		try { hit.onInput(hit); }
 		catch (Exception e) { Engine.LogException(e); }

@@ -14,6 +14,7 @@ public class OTObject : MonoBehaviour
 	public int depth;
 	public bool visible = true;
 	public bool collidable;
+	public bool registerInput;
 
 	public Vector2 position
 	{
