@@ -43,6 +43,9 @@ public static class Program
 	{
 		if (rest == "" && w[0] != "show")
 			throw new FormatException();
+		// As on the device, a command reaches a newly loaded scene only after its first frame.
+		while (w[0] != "wait" && !Engine.SceneStarted)
+			Engine.Step();
 		switch (w[0])
 		{
 			case "wait":
@@ -80,6 +83,11 @@ public static class Program
 				Engine.Step();
 				break;
 			case "click":
+				if (!Engine.GuiControls.Any(c => c.Substring(c.IndexOf(": ") + 2).Split('|').Contains(rest)))
+				{
+					Console.WriteLine("no " + rest);
+					return;
+				}
 				Engine.Click(rest);
 				Engine.Step();
 				break;

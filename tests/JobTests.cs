@@ -375,6 +375,31 @@ public class JobTests : Fresh
 		Assert.Empty(Engine.GuiControls);
 	}
 
+	// The start's first command after a load reaches the scene once its first frame has run: no object is left without its Start.
+	[Fact]
+	public void StartDeliversTheFirstCommandAfterTheScenesFirstFrameAndNamesAMissingButton()
+	{
+		TextReader input = Console.In;
+		TextWriter output = Console.Out;
+		Console.SetOut(Log);
+		try
+		{
+			Console.SetIn(new StringReader("tap Music\n"));
+			Program.Main(new[] { "PlayMenu" });
+			Console.SetIn(new StringReader("click Init\nclick Nothing\n"));
+			Program.Main(new[] { "GameServices" });
+		}
+		finally
+		{
+			Console.SetIn(input);
+			Console.SetOut(output);
+		}
+		Assert.DoesNotContain("Exception", Log.ToString());
+		Assert.Contains("tapped FadeCover", Log.ToString());
+		Assert.DoesNotContain("no Init", Log.ToString());
+		Assert.EndsWith("no Nothing" + Environment.NewLine, Log.ToString());
+	}
+
 	[Fact]
 	public void Job13_GameServicesPanelSignsInAndScoresReachTheLeaderboard()
 	{

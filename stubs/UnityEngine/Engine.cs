@@ -26,6 +26,7 @@ namespace UnityEngine
 
         public static readonly float FrameTime = 1 / 30f;
         public static string CurrentScene { get; private set; }
+        public static bool SceneStarted { get; private set; }
         public static bool QuitRequested { get; internal set; }
         public static IEnumerable<GameObject> Objects => objects.ToArray();
         public static IList<string> GuiControls { get; private set; } = new List<string>();
@@ -37,6 +38,7 @@ namespace UnityEngine
             foreach (var g in objects.ToArray())
                 if (g.transform.parent == null && !g.keepOnLoad) DestroyNow(g);
             CurrentScene = name;
+            SceneStarted = false;
             Write("Scene: " + name);
             if (scenes.TryGetValue(name, out var build)) build();
         }
@@ -64,6 +66,7 @@ namespace UnityEngine
                 doomed.Clear();
                 foreach (var o in list) DestroyNow(o);
             }
+            SceneStarted = true;
             if (pendingLoad != null)
             {
                 var name = pendingLoad;
