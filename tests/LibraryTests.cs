@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using AlveTo.Game;
 using AlveTo.Game.MyLovelyCheese;
 using AlveTo.Game.MyLovelyCheese.Pattern;
@@ -28,6 +30,9 @@ public class LibraryTests : Fresh
 		Assert.Equal(Path.Combine(Application.persistentDataPath, "current.pms"), Path.GetFullPath(FilePath.CurrentPlayMode));
 		PlayModeSettings back = ObjectSerializer<PlayModeSettings>.Deserialize(FilePath.CurrentPlayMode);
 		Assert.Equal(("DeathCat", 2, AttackWaveDifficaly.Normal, 0.3f), (back.Name, back.MaxLives, back.MinimumDifficulty, back.TintColor.Green));
+		// A play-mode file that holds another type is refused before any object of that type is made.
+		ObjectSerializer<List<string>>.Serialize(new List<string> { "DeathCat" }, FilePath.CurrentPlayMode);
+		Assert.Throws<SerializationException>(() => ObjectSerializer<PlayModeSettings>.Deserialize(FilePath.CurrentPlayMode));
 	}
 
 	[Fact]
