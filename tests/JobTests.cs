@@ -418,6 +418,8 @@ public class JobTests : Fresh
 	[Fact]
 	public void Job14_MusicLoopsByNameSoundStaysOffAcrossScenesAndFadesOutOnExit()
 	{
+		// With no saved choice yet, as on the first start, a sound manager is on.
+		Assert.True(new GameObject("Music").AddComponent<SoundManager>().Enabled);
 		Load("PlayMenu", 1);
 		Tap("Sound");
 		Tap("Sound");

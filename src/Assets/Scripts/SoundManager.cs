@@ -26,7 +26,7 @@ public class SoundManager : MonoBehaviour {
         if (PlayerPrefs.HasKey(PlayerPrefsKey))
             this.Enabled = System.Convert.ToBoolean(PlayerPrefs.GetInt(PlayerPrefsKey));
         else
-            this.enabled = true;
+            this.Enabled = true;
     }
 
 	void Start () {
