@@ -33,7 +33,7 @@ public class RulesTests : Fresh
 	{
 		Score.SetScore("Asc", 500);
 		Score.SetScore("Asc", 300);
-		Score.SetScore("Desc", 500, false, ScoreType.None);
+		Score.SetScore("Desc", 500, false, ScoreType.Descending);
 		Score.SetScore("Desc", 700, false, ScoreType.Descending);
 		Score.SetScore("None", 900, false, ScoreType.None);
 		Score.SetScore("None", 100, false, ScoreType.None);

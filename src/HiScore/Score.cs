@@ -59,7 +59,7 @@ public static class Score
                     }
                     break;
                 case ScoreType.Descending:
-                    if (score < SecurePlayerPref.GetInt (scoreKey))
+                    if (!UnityEngine.PlayerPrefs.HasKey (scoreKey) || score < SecurePlayerPref.GetInt (scoreKey))
                     {
                         SecurePlayerPref.SetInt (scoreKey, score);
                     }
