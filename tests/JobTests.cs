@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using AlveTo.Game;
@@ -413,6 +414,14 @@ public class JobTests : Fresh
 		service.PostScore("mlc_best", 1200);
 		service.ShowLeaderboardUI();
 		Assert.Contains("Leaderboard mlc_best: 1200", Log.ToString());
+
+		// GameCircle: a score posted before the last one's result has come is reported once, as is the last.
+		OMGameServiceBase circles = (OMGameServiceBase)OMGameCircles.Instance();
+		circles.Authenticate();
+		List<string> posted = new List<string>();
+		circles.ScorePosted += id => { posted.Add(id); if (posted.Count == 1) circles.PostScore("mlc_week", 900); };
+		circles.PostScore("mlc_best", 1300);
+		Assert.Equal(new[] { "mlc_best", "mlc_week" }, posted);
 	}
 
 	[Fact]

@@ -6,6 +6,8 @@ public class OMGameCircles : OMGameServiceBase {
 
     static OMGameCircles _GameCircles;
     static GameObject _GameObject;
+    // Scores posted whose result has not come yet: the result handlers are hooked once for all of them.
+    int _PendingScores;
     OMGameCircles()
     {
         _GameObject = new GameObject("AmazonGameCircles");
@@ -61,16 +63,22 @@ public class OMGameCircles : OMGameServiceBase {
     public override void PostScore(string leaderboardId, long score)
     {
         base.PostScore(leaderboardId, score);
-        AGSLeaderboardsClient.SubmitScoreSucceededEvent += OnScorePosted;
-        AGSLeaderboardsClient.SubmitScoreFailedEvent += OnScoreNotPosted;
+        if (_PendingScores++ == 0)
+        {
+            AGSLeaderboardsClient.SubmitScoreSucceededEvent += OnScorePosted;
+            AGSLeaderboardsClient.SubmitScoreFailedEvent += OnScoreNotPosted;
+        }
         AGSLeaderboardsClient.SubmitScore(leaderboardId, score);
     }
 
     protected override void OnScorePosted(string leaderboardId)
     {
         base.OnScorePosted(leaderboardId);
-        AGSLeaderboardsClient.SubmitScoreSucceededEvent -= OnScorePosted;
-        AGSLeaderboardsClient.SubmitScoreFailedEvent -= OnScoreNotPosted;
+        if (--_PendingScores == 0)
+        {
+            AGSLeaderboardsClient.SubmitScoreSucceededEvent -= OnScorePosted;
+            AGSLeaderboardsClient.SubmitScoreFailedEvent -= OnScoreNotPosted;
+        }
     }
 
     protected override void OnScoreNotPosted(string leaderboardId, string error)
@@ -80,8 +88,11 @@ public class OMGameCircles : OMGameServiceBase {
             error = OMGameServiceMessage.MSG_NOT_SIGNED_IN;
         }
         base.OnScoreNotPosted(leaderboardId, error);
-        AGSLeaderboardsClient.SubmitScoreSucceededEvent -= OnScorePosted;
-        AGSLeaderboardsClient.SubmitScoreFailedEvent -= OnScoreNotPosted;
+        if (--_PendingScores == 0)
+        {
+            AGSLeaderboardsClient.SubmitScoreSucceededEvent -= OnScorePosted;
+            AGSLeaderboardsClient.SubmitScoreFailedEvent -= OnScoreNotPosted;
+        }
     }
 
 }
