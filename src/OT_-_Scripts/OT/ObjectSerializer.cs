@@ -32,9 +32,11 @@ namespace AlveTo.Game
         // Binds only T and the types its fields hold, so a changed file can make no object of another type.
         class FieldTypesBinder : SerializationBinder
         {
+            static readonly HashSet<Type> Allowed = FieldTypes(typeof(T), new HashSet<Type>());
+
             public override Type BindToType(string assemblyName, string typeName)
             {
-                foreach (Type type in FieldTypes(typeof(T), new HashSet<Type>()))
+                foreach (Type type in Allowed)
                     if (type.FullName == typeName)
                         return type;
                 throw new SerializationException("Unexpected type " + typeName + " in " + typeof(T).Name + " file");
