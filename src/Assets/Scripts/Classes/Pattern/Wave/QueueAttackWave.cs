@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using AlveTo.Game.MyLovelyCheese.Utility;
 using UnityEngine;
 
 namespace AlveTo.Game.MyLovelyCheese.Pattern

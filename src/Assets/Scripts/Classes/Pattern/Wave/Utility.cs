@@ -1,3 +1,0 @@
-namespace AlveTo.Game.MyLovelyCheese.Utility
-{
-}
