@@ -52,7 +52,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             VeryHardPatterns.Add(VeryHard8);
         }
 
-        protected MovementPattern[] VeryEasy1(int speedMultiplayer)
+        protected MovementPattern[] VeryEasy1(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -60,7 +60,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -84,7 +84,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return patterns;
         }
 
-        private MovementPattern[] VeryEasy2(int speedMultiplayer)
+        private MovementPattern[] VeryEasy2(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -92,7 +92,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -104,7 +104,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-                private MovementPattern[] VeryEasy3(int speedMultiplayer)
+                private MovementPattern[] VeryEasy3(int speedMultiplyer)
         {
                             AttackWaveProp prop = new AttackWaveProp();
                     prop.NumOfAttackers = 3;
@@ -112,7 +112,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                     prop.EscapeSide = OppositeSide(prop.AttackSide);
                     prop.AttackSpeed = 500;
                     prop.EscapeSpeed = 500;
-                    prop.SpeedMultiplyer = speedMultiplayer;
+                    prop.SpeedMultiplyer = speedMultiplyer;
                     prop.NumOfAttackColumns = 2;
                     prop.InBetweenGap = RandomInBetweenGap();
                     MovementPattern[] patterns = CreateWingPattern(prop);
@@ -124,7 +124,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                     return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] VeryEasy4(int speedMultiplayer)
+        private MovementPattern[] VeryEasy4(int speedMultiplyer)
         {
                             AttackWaveProp prop = new AttackWaveProp();
                     prop.NumOfAttackers = 3;
@@ -132,7 +132,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                     prop.EscapeSide = OppositeSide(prop.AttackSide);
                     prop.AttackSpeed = 500;
                     prop.EscapeSpeed = 500;
-                    prop.SpeedMultiplyer = speedMultiplayer;
+                    prop.SpeedMultiplyer = speedMultiplyer;
                     prop.NumOfAttackColumns = 3;
                     prop.InBetweenGap = RandomInBetweenGap();
                     MovementPattern[] patterns = CreateWingPattern(prop);
@@ -144,7 +144,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                     return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] VeryEasy5(int speedMultiplayer)
+        private MovementPattern[] VeryEasy5(int speedMultiplyer)
         {
                             AttackWaveProp prop = new AttackWaveProp();
                     prop.NumOfAttackers = 5;
@@ -152,7 +152,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                     prop.EscapeSide = OppositeSide(prop.AttackSide);
                     prop.AttackSpeed = 500;
                     prop.EscapeSpeed = 500;
-                    prop.SpeedMultiplyer = speedMultiplayer;
+                    prop.SpeedMultiplyer = speedMultiplyer;
                     prop.NumOfAttackColumns = 2;
                     prop.InBetweenGap = RandomInBetweenGap();
                     prop.InColumnGap = true;
@@ -165,7 +165,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                     return ByShareDisturb(patterns, shares);
         }
         
-        private MovementPattern[] Easy1(int speedMultiplayer)
+        private MovementPattern[] Easy1(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 5;
@@ -173,7 +173,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -185,7 +185,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] Easy2(int speedMultiplayer)
+        private MovementPattern[] Easy2(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -193,7 +193,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 600;
             prop.EscapeSpeed = 600;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 2;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -207,7 +207,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] Easy3(int speedMultiplayer)
+        private MovementPattern[] Easy3(int speedMultiplyer)
         {
             List<MovementPattern[]> patternList = new List<MovementPattern[]>();
             AttackWaveProp prop = new AttackWaveProp();
@@ -216,7 +216,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 2;
             prop.InBetweenGap = RandomInBetweenGap();
             prop.InColumnGap = true;
@@ -234,7 +234,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return IntegrateMovementPatterns(patternList);
         }
 
-        private MovementPattern[] Easy4(int speedMultiplayer)
+        private MovementPattern[] Easy4(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 5;
@@ -242,7 +242,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 2;
             prop.InBetweenGap = RandomInBetweenGap();
             prop.InColumnGap = true;
@@ -257,10 +257,10 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                         numOfAttackers: 1, 
                         minAttackSpeed: 500, 
                         maxAttackSpeed: 550, 
-                        speedMultiplier: speedMultiplayer);
+                        speedMultiplier: speedMultiplyer);
         }
 
-        private MovementPattern[] Easy5(int speedMultiplayer)
+        private MovementPattern[] Easy5(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -268,7 +268,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 3;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -282,10 +282,10 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                         numOfAttackers: 1, 
                         minAttackSpeed: 500, 
                         maxAttackSpeed: 550, 
-                        speedMultiplier: speedMultiplayer);
+                        speedMultiplier: speedMultiplyer);
         }
         
-        private MovementPattern[] Easy6(int speedMultiplayer)
+        private MovementPattern[] Easy6(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -293,7 +293,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = RandomSide();
             prop.AttackSpeed = 550;
             prop.EscapeSpeed = 550;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 2;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -305,7 +305,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] Normal1(int speedMultiplayer)
+        private MovementPattern[] Normal1(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 5;
@@ -313,7 +313,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -326,7 +326,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
         
-        private MovementPattern[] Normal2(int speedMultiplayer)
+        private MovementPattern[] Normal2(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -334,7 +334,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 600;
             prop.EscapeSpeed = 600;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 3;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -347,7 +347,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] Normal3(int speedMultiplayer)
+        private MovementPattern[] Normal3(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -355,7 +355,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InColumnGap = RandomInBetweenGap();
             prop.InBetweenGap = RandomInBetweenGap();
@@ -376,7 +376,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] Normal4(int speedMultiplayer)
+        private MovementPattern[] Normal4(int speedMultiplyer)
         {
                             AttackWaveProp prop = new AttackWaveProp();
                     prop.NumOfAttackers = 3;
@@ -384,7 +384,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                     prop.EscapeSide = RandomSide();
                     prop.AttackSpeed = 550;
                     prop.EscapeSpeed = 550;
-                    prop.SpeedMultiplyer = speedMultiplayer;
+                    prop.SpeedMultiplyer = speedMultiplyer;
                     prop.NumOfAttackColumns = 3;
                     prop.InBetweenGap = RandomInBetweenGap();
                     MovementPattern[] patterns = CreateWingPattern(prop);
@@ -399,10 +399,10 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                                 numOfAttackers: 1, 
                                 minAttackSpeed: 600, 
                                 maxAttackSpeed: 650, 
-                                speedMultiplier: speedMultiplayer);
+                                speedMultiplier: speedMultiplyer);
         }
 
-        private MovementPattern[] Normal5(int speedMultiplayer)
+        private MovementPattern[] Normal5(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -410,7 +410,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 600;
             prop.EscapeSpeed = 600;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 5;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -425,10 +425,10 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                         numOfAttackers: 1, 
                         minAttackSpeed: 500, 
                         maxAttackSpeed: 550, 
-                        speedMultiplier: speedMultiplayer);
+                        speedMultiplier: speedMultiplyer);
         }
 
-        private MovementPattern[] Normal6(int speedMultiplayer)
+        private MovementPattern[] Normal6(int speedMultiplyer)
         {
                             AttackWaveProp prop = new AttackWaveProp();
                     prop.NumOfAttackers = 5;
@@ -436,7 +436,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                     prop.EscapeSide = OppositeSide(prop.AttackSide);
                     prop.AttackSpeed = 600;
                     prop.EscapeSpeed = 600;
-                    prop.SpeedMultiplyer = speedMultiplayer;
+                    prop.SpeedMultiplyer = speedMultiplyer;
                     prop.NumOfAttackColumns = 2;
                     prop.InBetweenGap = RandomInBetweenGap();
                     prop.InColumnGap = true;
@@ -452,10 +452,10 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                                 numOfAttackers: 1, 
                                 minAttackSpeed: 500, 
                                 maxAttackSpeed: 550, 
-                                speedMultiplier: speedMultiplayer);
+                                speedMultiplier: speedMultiplyer);
         }
 
-        private MovementPattern[] Normal7(int speedMultiplayer)
+        private MovementPattern[] Normal7(int speedMultiplyer)
         {
             List<MovementPattern[]> patternList = new List<MovementPattern[]>();
             AttackWaveProp prop = new AttackWaveProp();
@@ -464,7 +464,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 600;
             prop.EscapeSpeed = 600;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = RandomInBetweenGap();
             prop.InColumnGap = true;
@@ -484,7 +484,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return IntegrateMovementPatterns(patternList);
         }
 
-        private MovementPattern[] Hard1(int speedMultiplayer)
+        private MovementPattern[] Hard1(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 7;
@@ -492,7 +492,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 600;
             prop.EscapeSpeed = 600;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = false;
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -505,7 +505,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] Hard2(int speedMultiplayer)
+        private MovementPattern[] Hard2(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 9;
@@ -513,7 +513,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = RandomSide();
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = false;
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -526,7 +526,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] Hard3(int speedMultiplayer)
+        private MovementPattern[] Hard3(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 5;
@@ -534,7 +534,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = RandomSide();
             prop.AttackSpeed = 600;
             prop.EscapeSpeed = 600;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 2;
             prop.InColumnGap = RandomInBetweenGap();
             prop.InBetweenGap = RandomInBetweenGap();
@@ -548,7 +548,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] Hard4(int speedMultiplayer)
+        private MovementPattern[] Hard4(int speedMultiplyer)
         {
             List<MovementPattern[]> patternList = new List<MovementPattern[]>();
             AttackWaveProp prop = new AttackWaveProp();
@@ -557,7 +557,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 550;
             prop.EscapeSpeed = 550;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = RandomInBetweenGap();
             prop.InColumnGap = true;
@@ -577,7 +577,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return IntegrateMovementPatterns(patternList);
         }
 
-        private MovementPattern[] Hard5(int speedMultiplayer)
+        private MovementPattern[] Hard5(int speedMultiplyer)
         {
             List<MovementPattern[]> patternList = new List<MovementPattern[]>();
             AttackWaveProp prop = new AttackWaveProp();
@@ -586,7 +586,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 550;
             prop.EscapeSpeed = 550;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = RandomInBetweenGap();
             prop.InColumnGap = true;
@@ -607,10 +607,10 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                             numOfAttackers: 1, 
                             minAttackSpeed: 600, 
                             maxAttackSpeed: 650, 
-                            speedMultiplier: speedMultiplayer);
+                            speedMultiplier: speedMultiplyer);
         }
 
-        private MovementPattern[] Hard6(int speedMultiplayer)
+        private MovementPattern[] Hard6(int speedMultiplyer)
         {
                     AttackWaveProp prop = new AttackWaveProp();
                     prop.NumOfAttackers = 5;
@@ -618,7 +618,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                     prop.EscapeSide = OppositeSide(prop.AttackSide);
                     prop.AttackSpeed = 500;
                     prop.EscapeSpeed = 500;
-                    prop.SpeedMultiplyer = speedMultiplayer;
+                    prop.SpeedMultiplyer = speedMultiplyer;
                     prop.NumOfAttackColumns = 3;
                     prop.InBetweenGap = RandomInBetweenGap();
                     prop.InColumnGap = true;
@@ -634,10 +634,10 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                                 numOfAttackers: 1, 
                                 minAttackSpeed: 600, 
                                 maxAttackSpeed: 650, 
-                                speedMultiplier: speedMultiplayer);
+                                speedMultiplier: speedMultiplyer);
         }
 
-        private MovementPattern[] Hard7(int speedMultiplayer)
+        private MovementPattern[] Hard7(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -645,7 +645,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 600;
             prop.EscapeSpeed = 600;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 6;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -660,10 +660,10 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                         numOfAttackers: 1, 
                         minAttackSpeed: 600, 
                         maxAttackSpeed: 650, 
-                        speedMultiplier: speedMultiplayer);
+                        speedMultiplier: speedMultiplyer);
         }
 
-        private MovementPattern[] Hard8(int speedMultiplayer)
+        private MovementPattern[] Hard8(int speedMultiplyer)
         {
             List<MovementPattern[]> patternList = new List<MovementPattern[]>();
             AttackWaveProp prop = new AttackWaveProp();
@@ -672,7 +672,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 350;
             prop.EscapeSpeed = 350;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 2;
             prop.InBetweenGap = RandomInBetweenGap();
             prop.InColumnGap = true;
@@ -692,7 +692,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return IntegrateMovementPatterns(patternList);
         }
 
-        private MovementPattern[] Hard9(int speedMultiplayer)
+        private MovementPattern[] Hard9(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 5;
@@ -700,7 +700,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 400;
             prop.EscapeSpeed = 400;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 5;
             prop.InBetweenGap = true;
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -714,7 +714,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] Hard10(int speedMultiplayer)
+        private MovementPattern[] Hard10(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 7;
@@ -722,7 +722,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 650;
             prop.EscapeSpeed = 650;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = false;
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -737,10 +737,10 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                                 numOfAttackers: 1, 
                                 minAttackSpeed: 600, 
                                 maxAttackSpeed: 650, 
-                                speedMultiplier: speedMultiplayer);
+                                speedMultiplier: speedMultiplyer);
         }
 
-        private MovementPattern[] Hard11(int speedMultiplayer)
+        private MovementPattern[] Hard11(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 9;
@@ -748,7 +748,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 650;
             prop.EscapeSpeed = 650;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = false;
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -763,10 +763,10 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                                 numOfAttackers: 1, 
                                 minAttackSpeed: 600, 
                                 maxAttackSpeed: 650, 
-                                speedMultiplier: speedMultiplayer);
+                                speedMultiplier: speedMultiplyer);
         }
 
-        private MovementPattern[] VeryHard1(int speedMultiplayer)
+        private MovementPattern[] VeryHard1(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 9;
@@ -774,7 +774,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 600;
             prop.EscapeSpeed = 600;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = false;
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -787,7 +787,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] VeryHard2(int speedMultiplayer)
+        private MovementPattern[] VeryHard2(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 9;
@@ -795,7 +795,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = GridPointSide.Random;
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = false;
             MovementPattern[] patterns = CreateWingPattern(prop);
@@ -808,7 +808,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] VeryHard3(int speedMultiplayer)
+        private MovementPattern[] VeryHard3(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 5;
@@ -816,7 +816,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = GridPointSide.Random;
             prop.AttackSpeed = 600;
             prop.EscapeSpeed = 600;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 2;
             prop.InColumnGap = RandomInBetweenGap();
             prop.InBetweenGap = RandomInBetweenGap();
@@ -830,7 +830,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] VeryHard4(int speedMultiplayer)
+        private MovementPattern[] VeryHard4(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 5;
@@ -838,7 +838,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 500;
             prop.EscapeSpeed = 500;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 3;
             prop.InColumnGap = RandomInBetweenGap();
             prop.InBetweenGap = RandomInBetweenGap();
@@ -850,7 +850,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             return ByShareDisturb(patterns, shares);
         }
 
-        private MovementPattern[] VeryHard5(int speedMultiplayer)
+        private MovementPattern[] VeryHard5(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -858,7 +858,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = GridPointSide.Right;
             prop.AttackSpeed = 600;
             prop.EscapeSpeed = 600;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InColumnGap = RandomInBetweenGap();
             prop.InBetweenGap = RandomInBetweenGap();
@@ -879,7 +879,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
         }
 
 
-        private MovementPattern[] VeryHard6(int speedMultiplayer)
+        private MovementPattern[] VeryHard6(int speedMultiplyer)
         {
             List<MovementPattern[]> patternList = new List<MovementPattern[]>();
             AttackWaveProp prop = new AttackWaveProp();
@@ -888,7 +888,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 380;
             prop.EscapeSpeed = 380;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 2;
             prop.InBetweenGap = RandomInBetweenGap();
             prop.InColumnGap = true;
@@ -909,7 +909,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
         }
 
 
-        private MovementPattern[] VeryHard7(int speedMultiplayer)
+        private MovementPattern[] VeryHard7(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 5;
@@ -917,7 +917,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = GridPointSide.Random;
             prop.AttackSpeed = 700;
             prop.EscapeSpeed = 700;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = RandomInBetweenGap();
             prop.InColumnGap = true;
@@ -933,12 +933,12 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                                 numOfAttackers: 3, 
                                 minAttackSpeed: 600, 
                                 maxAttackSpeed: 650, 
-                                speedMultiplier: speedMultiplayer,
+                                speedMultiplier: speedMultiplyer,
                                 showWarning: false);
         }
 
 
-        private MovementPattern[] VeryHard8(int speedMultiplayer)
+        private MovementPattern[] VeryHard8(int speedMultiplyer)
         {
             AttackWaveProp prop = new AttackWaveProp();
             prop.NumOfAttackers = 3;
@@ -946,7 +946,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.EscapeSide = OppositeSide(prop.AttackSide);
             prop.AttackSpeed = 550;
             prop.EscapeSpeed = 550;
-            prop.SpeedMultiplyer = speedMultiplayer;
+            prop.SpeedMultiplyer = speedMultiplyer;
             prop.NumOfAttackColumns = 7;
             prop.InBetweenGap = RandomInBetweenGap();
             prop.InColumnGap = true;
@@ -962,7 +962,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                         numOfAttackers: 1, 
                         minAttackSpeed: 650, 
                         maxAttackSpeed: 700, 
-                        speedMultiplier: speedMultiplayer);
+                        speedMultiplier: speedMultiplyer);
         }
 
 
