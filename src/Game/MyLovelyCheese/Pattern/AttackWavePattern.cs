@@ -203,9 +203,9 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 			return IntegrateMovementPatterns(mpList);
 		}
 
-		protected MovementPattern[] AddOppositeAttackers(MovementPattern[] mps, int numOfAttackers, int minAttackSpeed, int maxAttackSpeed, int speedMultiplier, bool showWarning = true, bool isRowGapped = true)
+		protected MovementPattern[] AddOppositeAttackers(MovementPattern[] mps, int numOfAttackers, int attackSpeed, int escapeSpeed, int speedMultiplier, bool showWarning = true, bool isRowGapped = true)
 		{
-			return AddOppositeAttackers(mps, numOfAttackers, minAttackSpeed, maxAttackSpeed, speedMultiplier, isRowGapped);
+			return AddOppositeAttackers(mps, numOfAttackers, attackSpeed, escapeSpeed, speedMultiplier, isRowGapped);
 		}
 		
 		

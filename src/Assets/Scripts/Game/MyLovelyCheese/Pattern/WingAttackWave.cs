@@ -255,8 +255,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
             return AddOppositeAttackers(ByShareDisturb(patterns, shares), 
                         numOfAttackers: 1, 
-                        minAttackSpeed: 500, 
-                        maxAttackSpeed: 550, 
+                        attackSpeed: 500, 
+                        escapeSpeed: 550, 
                         speedMultiplier: speedMultiplyer);
         }
 
@@ -280,8 +280,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
             return AddOppositeAttackers(ByShareDisturb(patterns, shares), 
                         numOfAttackers: 1, 
-                        minAttackSpeed: 500, 
-                        maxAttackSpeed: 550, 
+                        attackSpeed: 500, 
+                        escapeSpeed: 550, 
                         speedMultiplier: speedMultiplyer);
         }
         
@@ -397,8 +397,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
                     return AddOppositeAttackers(ByShareDisturb(patterns, shares),
                                 numOfAttackers: 1, 
-                                minAttackSpeed: 600, 
-                                maxAttackSpeed: 650, 
+                                attackSpeed: 600, 
+                                escapeSpeed: 650, 
                                 speedMultiplier: speedMultiplyer);
         }
 
@@ -423,8 +423,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
             return AddOppositeAttackers(ByShareDisturb(patterns, shares),
                         numOfAttackers: 1, 
-                        minAttackSpeed: 500, 
-                        maxAttackSpeed: 550, 
+                        attackSpeed: 500, 
+                        escapeSpeed: 550, 
                         speedMultiplier: speedMultiplyer);
         }
 
@@ -450,8 +450,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
                     return AddOppositeAttackers(ByShareDisturb(patterns, shares),
                                 numOfAttackers: 1, 
-                                minAttackSpeed: 500, 
-                                maxAttackSpeed: 550, 
+                                attackSpeed: 500, 
+                                escapeSpeed: 550, 
                                 speedMultiplier: speedMultiplyer);
         }
 
@@ -605,8 +605,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             patternList.Add(ByShareDisturb(patterns2, shares));
             return AddOppositeAttackers(IntegrateMovementPatterns(patternList),
                             numOfAttackers: 1, 
-                            minAttackSpeed: 600, 
-                            maxAttackSpeed: 650, 
+                            attackSpeed: 600, 
+                            escapeSpeed: 650, 
                             speedMultiplier: speedMultiplyer);
         }
 
@@ -632,8 +632,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
                     return AddOppositeAttackers(ByShareDisturb(patterns, shares),
                                 numOfAttackers: 1, 
-                                minAttackSpeed: 600, 
-                                maxAttackSpeed: 650, 
+                                attackSpeed: 600, 
+                                escapeSpeed: 650, 
                                 speedMultiplier: speedMultiplyer);
         }
 
@@ -658,8 +658,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
             return AddOppositeAttackers(ByShareDisturb(patterns, shares),
                         numOfAttackers: 1, 
-                        minAttackSpeed: 600, 
-                        maxAttackSpeed: 650, 
+                        attackSpeed: 600, 
+                        escapeSpeed: 650, 
                         speedMultiplier: speedMultiplyer);
         }
 
@@ -735,8 +735,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
             return AddOppositeAttackers(ByShareDisturb(patterns, shares),
                                 numOfAttackers: 1, 
-                                minAttackSpeed: 600, 
-                                maxAttackSpeed: 650, 
+                                attackSpeed: 600, 
+                                escapeSpeed: 650, 
                                 speedMultiplier: speedMultiplyer);
         }
 
@@ -761,8 +761,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
             return AddOppositeAttackers(ByShareDisturb(patterns, shares),
                                 numOfAttackers: 1, 
-                                minAttackSpeed: 600, 
-                                maxAttackSpeed: 650, 
+                                attackSpeed: 600, 
+                                escapeSpeed: 650, 
                                 speedMultiplier: speedMultiplyer);
         }
 
@@ -931,8 +931,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
             return AddOppositeAttackers(ByShareDisturb(patterns, shares),
                                 numOfAttackers: 3, 
-                                minAttackSpeed: 600, 
-                                maxAttackSpeed: 650, 
+                                attackSpeed: 600, 
+                                escapeSpeed: 650, 
                                 speedMultiplier: speedMultiplyer,
                                 showWarning: false);
         }
@@ -960,8 +960,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
             return AddOppositeAttackers(ByShareDisturb(patterns, shares),
                         numOfAttackers: 1, 
-                        minAttackSpeed: 650, 
-                        maxAttackSpeed: 700, 
+                        attackSpeed: 650, 
+                        escapeSpeed: 700, 
                         speedMultiplier: speedMultiplyer);
         }
 
