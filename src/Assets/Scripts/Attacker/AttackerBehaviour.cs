@@ -104,7 +104,7 @@ public class AttackerBehaviour : MonoBehaviour {
 			SmashedLimit--;
 			if (SmashedLimit>0) {
 				PlayAudioSourceContainer(BodyImpactFX);
-				ScoreBoard.AddSmashScore(Sprite, SmashType.PlusOne);
+				ScoreBoard.AddSmashScore(Sprite, SmashType.Hit);
 				
 			} else {
 				PlayAudioSourceContainer(SmashedFX);

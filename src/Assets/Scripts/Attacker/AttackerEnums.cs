@@ -4,7 +4,7 @@ namespace AlveTo.Game.MyLovelyCheese
 
 	public enum DeathState { InAttack, InEscape }
 
-	public enum SmashType { Hit, PlusOne = Hit, Smashed }
+	public enum SmashType { Hit, Smashed }
 }
 
 public enum AttackerBehaviourState { None, Attack, Escape, Dead }
