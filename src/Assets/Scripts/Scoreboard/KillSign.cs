@@ -41,7 +41,7 @@ public class KillSign {
         }
 
         title.text = text;
-        if (type == MultiplierType.Multiple) {
+        if (type == MultiplierType.Sum) {
             score.text = "+" + multiplier;
         }
         else {

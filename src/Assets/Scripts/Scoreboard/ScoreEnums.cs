@@ -1,3 +1,3 @@
-public enum MultiplierType { Multiply, Sum, Multiple = Sum }
+public enum MultiplierType { Multiply, Sum }
 
 public enum ScoreType { None, Ascending, Descending }
