@@ -11,7 +11,7 @@ public class LifeManager : MonoBehaviour {
 	
 	public PlayModeManager PlayModeMan;
 	
-	private HurtEffect _HurfEffect;
+	private HurtEffect _HurtEffect;
 	private List<OTAnimatingSprite> LifeSlots = new List<OTAnimatingSprite>();
 	
 
@@ -22,7 +22,7 @@ public class LifeManager : MonoBehaviour {
 		InitialNumberOfLives = PlayModeMan.PlayMode.InitialLives;
 		MaxNumOfLives = PlayModeMan.PlayMode.MaxLives;
 		
-		_HurfEffect = OT.ObjectByName("HurtEffect").GetComponent<HurtEffect>();
+		_HurtEffect = OT.ObjectByName("HurtEffect").GetComponent<HurtEffect>();
 		
 		if (AlveTo.Game.MyLovelyCheese.Settings.IsResumeFromPrematureExit) {
 			int lives = AlveTo.Game.MyLovelyCheese.Settings.NumOfLives;
@@ -67,8 +67,8 @@ public class LifeManager : MonoBehaviour {
 		Slot.Play("Angry");
 		AvailableLives--;
 		
-		if (_HurfEffect!=null) {
-			_HurfEffect.Show();
+		if (_HurtEffect!=null) {
+			_HurtEffect.Show();
 		}
 		
 		if (AvailableLives==0) {
@@ -82,8 +82,8 @@ public class LifeManager : MonoBehaviour {
 	void AddLifeSlot(int lifeNum) {
 		
 		float ratio  = (float)Screen.width/(float)Screen.height;
-		float resolutionWith = OT.view.pixelPerfectResolution.x;
-		float resolutionHeith = resolutionWith/ratio;
+		float resolutionWidth = OT.view.pixelPerfectResolution.x;
+		float resolutionHeight = resolutionWidth/ratio;
 		
 		
 		float buffer = 10;
@@ -95,7 +95,7 @@ public class LifeManager : MonoBehaviour {
 		int x = -640 + ((int)(buffer *lifeNum) + (int)LifeSlot.size.x * (lifeNum-1));
 		
 		
-		int y =  (int)resolutionHeith/2 - 5;
+		int y =  (int)resolutionHeight/2 - 5;
 		
 		LifeSlot.Play("Happy");
 		LifeSlot.position = new Vector2(x,y);
