@@ -77,10 +77,10 @@ public class SplashScreen : MonoBehaviour
 		if(AdsManager.IsInterstitialReceived)
 			AdsManager.ShowInterstitial ();
 		else
-			LunchGame ();
+			LaunchGame ();
 	}
 
-	private void LunchGame()
+	private void LaunchGame()
 	{
 		if(AlveTo.Game.MyLovelyCheese.Settings.IsResumeFromPrematureExit)
 			Application.LoadLevel("Level");
@@ -95,6 +95,6 @@ public class SplashScreen : MonoBehaviour
 
 	private void OnDismissInterstitial (IAdNetwork network)
 	{
-		LunchGame ();
+		LaunchGame ();
 	}
 }
