@@ -3,7 +3,7 @@ using UnityEngine;
 namespace AlveTo.Game.MyLovelyCheese {
 public class PlayGrid {
 	
-	public Grid<Vector2> RightSpawsEscapeGrid;
+	public Grid<Vector2> RightSpawnEscapeGrid;
 	
 	public Grid<Vector2> LeftSpawnEscapeGrid;
 	
@@ -25,7 +25,7 @@ public class PlayGrid {
 		ColumnGapSize  = columnGapSize;
 		
 		
-		RightSpawsEscapeGrid = CreateRightSpawnEscapeGrid(scene, rows, columns, rowGapSize, columnGapSize);
+		RightSpawnEscapeGrid = CreateRightSpawnEscapeGrid(scene, rows, columns, rowGapSize, columnGapSize);
 		
 		LeftSpawnEscapeGrid = CreateLeftSpawnEscapeGrid(scene, rows, columns, rowGapSize, columnGapSize);
 		

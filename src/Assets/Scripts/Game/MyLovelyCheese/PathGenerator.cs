@@ -18,11 +18,11 @@ namespace AlveTo.Game.MyLovelyCheese
 			if (start.Side == GridPointSide.Left)
 			{
 				p = new StraightPath((Vector3)PlayGrid.LeftSpawnEscapeGrid.Items[start.Row - 1, start.Column - 1], 
-								(Vector3)PlayGrid.RightSpawsEscapeGrid.Items[start.Row - 1, 1], 0, speed, delay);
+								(Vector3)PlayGrid.RightSpawnEscapeGrid.Items[start.Row - 1, 1], 0, speed, delay);
 			}
 			else if (start.Side == GridPointSide.Right)
 			{
-				p = new StraightPath((Vector3)PlayGrid.RightSpawsEscapeGrid.Items[start.Row - 1, start.Column - 1], 
+				p = new StraightPath((Vector3)PlayGrid.RightSpawnEscapeGrid.Items[start.Row - 1, start.Column - 1], 
 								(Vector3)PlayGrid.LeftSpawnEscapeGrid.Items[start.Row - 1, 1], 0, speed, delay);
 			}
 			
@@ -41,7 +41,7 @@ namespace AlveTo.Game.MyLovelyCheese
 			else if (end.Side == GridPointSide.Right)
 			{
 				p = new StraightPath((Vector3)PlayGrid.CheeseGrid.Items[target.Row - 1, 0], 
-				                    (Vector3)PlayGrid.RightSpawsEscapeGrid.Items[end.Row - 1, end.Column - 1],0, speed, 0);
+				                    (Vector3)PlayGrid.RightSpawnEscapeGrid.Items[end.Row - 1, end.Column - 1],0, speed, 0);
 			}
 			
 			return p;
