@@ -64,8 +64,8 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             prop.NumOfAttackColumns = 1;
             prop.InBetweenGap = RandomInBetweenGap();
             MovementPattern[] patterns = CreateWingPattern(prop);
-            int var = UnityEngine.Random.Range(1, 4);
-            switch (var)
+            int choice = UnityEngine.Random.Range(1, 4);
+            switch (choice)
             {
                 case 1:
                         patterns = UniformDisturb(patterns, AttackerType.YellowMouse);
@@ -1002,18 +1002,18 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             }
 
             int center = (numOfAffectedRows - 1) / 2 + 1;
-            int column1 = UnityEngine.Random.Range(center , PlayGrid.Rows - center + 1);
+            int centerRow = UnityEngine.Random.Range(center , PlayGrid.Rows - center + 1);
             for (int col=1; col <= (prop.NumOfAttackColumns * 2); col+=2)
             {
-                patterns.Add(CreateMovemmentPattern(AttackerType.Uknown, column1, col, 
+                patterns.Add(CreateMovemmentPattern(AttackerType.Uknown, centerRow, col, 
                         prop.AttackSpeed, prop.EscapeSpeed, prop.AttackSide, 
                         prop.EscapeSide, prop.SpeedMultiplyer)); 
                 for (int row=1; row <= (int)((prop.NumOfAttackers - 1) / 2); row++)
                 {
-                            patterns.Add(CreateMovemmentPattern(AttackerType.Uknown, column1 - row * rowGap, col + row, 
+                            patterns.Add(CreateMovemmentPattern(AttackerType.Uknown, centerRow - row * rowGap, col + row, 
                                 prop.AttackSpeed, prop.EscapeSpeed, prop.AttackSide, 
                                 prop.EscapeSide, prop.SpeedMultiplyer));
-                            patterns.Add(CreateMovemmentPattern(AttackerType.Uknown, column1 + row * rowGap, col + row, 
+                            patterns.Add(CreateMovemmentPattern(AttackerType.Uknown, centerRow + row * rowGap, col + row, 
                                 prop.AttackSpeed, prop.EscapeSpeed, prop.AttackSide, 
                                 prop.EscapeSide, prop.SpeedMultiplyer));
                 }
