@@ -59,7 +59,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
 		MovementPattern[] CreateDiagnalLinePattern(AttackWaveProp prop, bool isInverted)
 		{
-			int numOfAttackers = 0;
+			int numOfRows = 0;
 			int interval = 1;
 			if(prop.NumOfAttackers > PlayGrid.Rows)
 				prop.NumOfAttackers = PlayGrid.Rows;
@@ -69,14 +69,14 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 		
 			if(prop.InBetweenGap)
 			{
-				numOfAttackers = prop.NumOfAttackers * 2 - 1;
+				numOfRows = prop.NumOfAttackers * 2 - 1;
 				interval = 2;
 			}else
 			{
-				numOfAttackers = prop.NumOfAttackers;
+				numOfRows = prop.NumOfAttackers;
 				interval = 1;
 			}
-			int firstRowIndex =  UnityEngine.Random.Range(1, PlayGrid.Rows - numOfAttackers + 1 + 1);
+			int firstRowIndex =  UnityEngine.Random.Range(1, PlayGrid.Rows - numOfRows + 1 + 1);
 			List<MovementPattern> movements = new List<MovementPattern>();
 		
 			int colGap = 0;

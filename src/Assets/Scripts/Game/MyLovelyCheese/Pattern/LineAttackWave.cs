@@ -55,7 +55,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
 
         protected MovementPattern[] CreateLinePattern(AttackWaveProp prop)
         {
-            int from = 0;
+            int numOfRows = 0;
             int gap = 1;
             if (prop.NumOfAttackers > PlayGrid.Rows)
             {
@@ -67,15 +67,15 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             }
             if (prop.InBetweenGap)
             {
-                from = (prop.NumOfAttackers * 2) - 1;
+                numOfRows = (prop.NumOfAttackers * 2) - 1;
                 gap = 2;
             }
             else
             {
-                from = prop.NumOfAttackers;
+                numOfRows = prop.NumOfAttackers;
                 gap = 1;
             }
-            int a = UnityEngine.Random.Range(1, PlayGrid.Rows - from + 2);
+            int firstRowIndex = UnityEngine.Random.Range(1, PlayGrid.Rows - numOfRows + 2);
             List<MovementPattern> mp = new List<MovementPattern>();
             int cGap = 0;
             if (prop.InColumnGap)
@@ -91,7 +91,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                 for (int i = 0; i < prop.NumOfAttackers; i++)
                 {
                     mp.Add(CreateMovemmentPattern(AttackerType.Uknown,
-                        a + (i * gap), c,
+                        firstRowIndex + (i * gap), c,
                         prop.AttackSpeed, prop.EscapeSpeed,
                         prop.AttackSide, prop.EscapeSide,
                         prop.SpeedMultiplyer));
