@@ -12,15 +12,13 @@ public static class Stats {
 	}
 
 	private static int GetIntOrDefault(string keyName) {
-		const       int capacity         = 0;
-
-		int _Capacity = capacity;
+		int count = 0;
 
 		if (PlayerPrefs.HasKey(keyName)) {	// If Key exist, Get.
-			_Capacity                                = PlayerPrefs.GetInt(keyName);
+			count = PlayerPrefs.GetInt(keyName);
 		}
 
-		return _Capacity;
+		return count;
 	}
 
 	public static void IncrementItemCounter(string itemName) {
