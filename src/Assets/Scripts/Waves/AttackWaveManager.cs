@@ -121,9 +121,9 @@ public class AttackWaveManager : MonoBehaviour {
 
 			_LifeManager.RemoveLife();
 
-			int patternType = UnityEngine.Random.Range(1, 3);
+			int soundNumber = UnityEngine.Random.Range(1, 3);
 
-			new OTSound("Escaped" + patternType.ToString());
+			new OTSound("Escaped" + soundNumber.ToString());
 		}
 	}
 
@@ -219,11 +219,7 @@ public class AttackWaveManager : MonoBehaviour {
 			}
 		}
 
-		IAttackWavePattern attackWave = null;
-
-		attackWave = PatternRep.GetAttackWavePattern(diff, SpeedMuliplier);
-		
-		return attackWave;
+		return PatternRep.GetAttackWavePattern(diff, SpeedMuliplier);
 	}
 
 	IAttackWavePattern ProcessWavePattern(int waveNum)
