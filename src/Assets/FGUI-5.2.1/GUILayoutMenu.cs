@@ -150,13 +150,13 @@ public abstract class GUILayoutMenu : MonoBehaviour
             }
             else
             {
-                float width = (PixelPerfectResolution.y * (float)Screen.width / (float)Screen.height);
+                float width = (PixelPerfectResolution.y * Screen.width / Screen.height);
                 resolution = new Vector2(width, PixelPerfectResolution.y);
             }
         }
         else
         {
-            resolution = new Vector2((float)Screen.width, (float)Screen.height);
+            resolution = new Vector2(Screen.width, Screen.height);
         }
         if (VerticalAlignment == GUIVerticalAlignment.Top)
         {

@@ -5,7 +5,7 @@ public class LikeMenuUnlikeButton : OTButton
 	protected override void OnToched ()
 	{
 		base.OnToched();
-		AppRater rate = GameObject.Find("AppRater").GetComponent<AppRater>() as AppRater;
+		AppRater rate = GameObject.Find("AppRater").GetComponent<AppRater>();
 		rate.IsRated = true;
 		
 		RatingMenu menu = FindObjectOfType(typeof(RatingMenu)) as RatingMenu;

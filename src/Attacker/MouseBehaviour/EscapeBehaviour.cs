@@ -8,7 +8,7 @@ public  abstract class EscapeBehaviour : MouseBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		 WaveMan = GameObject.Find("WaveManager").GetComponent<AttackWaveManager>() as AttackWaveManager;
+		 WaveMan = GameObject.Find("WaveManager").GetComponent<AttackWaveManager>();
 	}
 	
 	// Update is called once per frame

@@ -13,7 +13,7 @@ public abstract class MouseBehaviour :MonoBehaviour {
 
 	void Awake() {
 		Sprite = GetComponent<OTAnimatingSprite>();
-		WaveMan = GameObject.Find("WaveManager").GetComponent<AttackWaveManager>() as AttackWaveManager;
+		WaveMan = GameObject.Find("WaveManager").GetComponent<AttackWaveManager>();
 		
 	}
 	

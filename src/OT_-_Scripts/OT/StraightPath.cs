@@ -29,7 +29,7 @@ namespace AlveTo.Game
         protected void Init(Vector3 start, Vector3 end, float duration, float speed, float delay)
         {
             List<PathNode> nodes = new List<PathNode>();
-            float distance = (float)Math.Sqrt(Math.Pow((double)(end.x - start.x), 2) + Math.Pow((double)(end.y - start.y), 2));
+            float distance = (float)Math.Sqrt(Math.Pow(end.x - start.x, 2) + Math.Pow(end.y - start.y, 2));
                 
             Speed = speed;
             if(Speed == 0)

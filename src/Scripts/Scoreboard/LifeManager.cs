@@ -48,7 +48,7 @@ public class LifeManager : MonoBehaviour {
 	}
 	
 	public void GameOver() {
-		ScoreBoard ScoreBoard = GameObject.Find("ScoreBoard").GetComponent<ScoreBoard>() as ScoreBoard;
+		ScoreBoard ScoreBoard = GameObject.Find("ScoreBoard").GetComponent<ScoreBoard>();
 		ScoreBoard.GameOver();
 	}
 	

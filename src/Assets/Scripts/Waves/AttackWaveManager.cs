@@ -160,7 +160,7 @@ public class AttackWaveManager : MonoBehaviour {
 	{
 		OTAnimatingSprite blade = (OTAnimatingSprite)OT.CreateSprite("RollingBlade");
 		blade.tintColor = _TintColor;
-		(((blade.Child("Shadow")) as OTSprite)).tintColor = _TintColor;
+		(blade.Child("Shadow") as OTSprite).tintColor = _TintColor;
 		blade.GetComponent<AttackBehaviour>().SetMovementPath(mp.AttackPath);
 		return blade;
 	}

@@ -53,7 +53,7 @@ public class RollingBladeAttack : AttackBehaviour {
 	}
 	
 	public void OnFinished(OTTween tween) {
-		WaveMan = GameObject.Find("WaveManager").GetComponent<AttackWaveManager>() as AttackWaveManager;
+		WaveMan = GameObject.Find("WaveManager").GetComponent<AttackWaveManager>();
 		
 		if (WaveMan) {
 			WaveMan.RemoveAttacker(Sprite);

@@ -17,13 +17,13 @@ namespace AlveTo.Game.MyLovelyCheese
 			
 			if (start.Side == GridPointSide.Left)
 			{
-				p = new StraightPath((Vector3)PlayGrid.LeftSpawnEscapeGrid.Items[start.Row - 1, start.Column - 1], 
-								(Vector3)PlayGrid.RightSpawnEscapeGrid.Items[start.Row - 1, 1], 0, speed, delay);
+				p = new StraightPath(PlayGrid.LeftSpawnEscapeGrid.Items[start.Row - 1, start.Column - 1], 
+								PlayGrid.RightSpawnEscapeGrid.Items[start.Row - 1, 1], 0, speed, delay);
 			}
 			else if (start.Side == GridPointSide.Right)
 			{
-				p = new StraightPath((Vector3)PlayGrid.RightSpawnEscapeGrid.Items[start.Row - 1, start.Column - 1], 
-								(Vector3)PlayGrid.LeftSpawnEscapeGrid.Items[start.Row - 1, 1], 0, speed, delay);
+				p = new StraightPath(PlayGrid.RightSpawnEscapeGrid.Items[start.Row - 1, start.Column - 1], 
+								PlayGrid.LeftSpawnEscapeGrid.Items[start.Row - 1, 1], 0, speed, delay);
 			}
 			
 			return p;
@@ -35,13 +35,13 @@ namespace AlveTo.Game.MyLovelyCheese
 			
 			if (end.Side == GridPointSide.Left)
 			{
-				p = new StraightPath((Vector3)PlayGrid.CheeseGrid.Items[target.Row - 1, 0], 
-				                    (Vector3)PlayGrid.LeftSpawnEscapeGrid.Items[end.Row - 1, end.Column - 1],0, speed, 0);
+				p = new StraightPath(PlayGrid.CheeseGrid.Items[target.Row - 1, 0], 
+				                    PlayGrid.LeftSpawnEscapeGrid.Items[end.Row - 1, end.Column - 1],0, speed, 0);
 			}
 			else if (end.Side == GridPointSide.Right)
 			{
-				p = new StraightPath((Vector3)PlayGrid.CheeseGrid.Items[target.Row - 1, 0], 
-				                    (Vector3)PlayGrid.RightSpawnEscapeGrid.Items[end.Row - 1, end.Column - 1],0, speed, 0);
+				p = new StraightPath(PlayGrid.CheeseGrid.Items[target.Row - 1, 0], 
+				                    PlayGrid.RightSpawnEscapeGrid.Items[end.Row - 1, end.Column - 1],0, speed, 0);
 			}
 			
 			return p;

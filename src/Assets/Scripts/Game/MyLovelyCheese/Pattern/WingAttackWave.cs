@@ -1008,7 +1008,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
                 patterns.Add(CreateMovemmentPattern(AttackerType.Uknown, centerRow, col, 
                         prop.AttackSpeed, prop.EscapeSpeed, prop.AttackSide, 
                         prop.EscapeSide, prop.SpeedMultiplyer)); 
-                for (int row=1; row <= (int)((prop.NumOfAttackers - 1) / 2); row++)
+                for (int row=1; row <= (prop.NumOfAttackers - 1) / 2; row++)
                 {
                             patterns.Add(CreateMovemmentPattern(AttackerType.Uknown, centerRow - row * rowGap, col + row, 
                                 prop.AttackSpeed, prop.EscapeSpeed, prop.AttackSide, 
