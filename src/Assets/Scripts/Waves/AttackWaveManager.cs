@@ -196,7 +196,7 @@ public class AttackWaveManager : MonoBehaviour {
 		difficalies[3] = AttackWaveDifficaly.Hard;
 		difficalies[4] = AttackWaveDifficaly.VeryHard;
 
-		int rnd = UnityEngine.Random.Range(0, 5);
+		int rnd = UnityEngine.Random.Range(0, difficalies.Length);
 		return difficalies[rnd];
 	}
 

@@ -21,7 +21,7 @@ public class SplashScreen : MonoBehaviour
 
 	private void Start()
 	{
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Init ();
 		StartCoroutine(ShowLogo());
 	}
