@@ -870,7 +870,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             List<MovementPattern[]> patternList = new List<MovementPattern[]>();
             patternList.Add(patterns1);
             patternList.Add(patterns2);
-            MovementPattern[] patterns = IntegrateMovementPatterns(patternList);;
+            MovementPattern[] patterns = IntegrateMovementPatterns(patternList);
             AttackerShare[] shares = new AttackerShare[3];
             shares[0] = new AttackerShare(RandomOneHitAttacker(), 50);
             shares[1] = new AttackerShare(RandomTwoHitAttacker(), 30);
