@@ -33,6 +33,10 @@ public class LibraryTests : Fresh
 		// A play-mode file that holds another type is refused before any object of that type is made.
 		ObjectSerializer<List<string>>.Serialize(new List<string> { "DeathCat" }, FilePath.CurrentPlayMode);
 		Assert.Throws<SerializationException>(() => ObjectSerializer<PlayModeSettings>.Deserialize(FilePath.CurrentPlayMode));
+		// A file that could not be read or written is let go: the play mode is saved over it at once.
+		Assert.Throws<SerializationException>(() => ObjectSerializer<object>.Serialize(new MemoryStream(), FilePath.CurrentPlayMode));
+		ObjectSerializer<PlayModeSettings>.Serialize(mode, FilePath.CurrentPlayMode);
+		Assert.Equal("DeathCat", ObjectSerializer<PlayModeSettings>.Deserialize(FilePath.CurrentPlayMode).Name);
 	}
 
 	[Fact]

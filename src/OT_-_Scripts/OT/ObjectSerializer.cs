@@ -11,21 +11,23 @@ namespace AlveTo.Game
     {
         public static void Serialize(T obj, string path)
         {
-            Stream stream = File.Open(path, FileMode.Create);
-            BinaryFormatter formatter = new BinaryFormatter();
-            formatter.Serialize(stream, obj);
-            stream.Close();
+            using (Stream stream = File.Open(path, FileMode.Create))
+            {
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Serialize(stream, obj);
+            }
 
         }
 
         public static T Deserialize(string path)
         {
             T obj;
-            Stream stream = File.Open(path, FileMode.Open);
-            BinaryFormatter formatter = new BinaryFormatter();
-            formatter.Binder = new FieldTypesBinder();
-            obj = (T)formatter.Deserialize(stream);
-            stream.Close();
+            using (Stream stream = File.Open(path, FileMode.Open))
+            {
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new FieldTypesBinder();
+                obj = (T)formatter.Deserialize(stream);
+            }
             return obj;
         }
 
