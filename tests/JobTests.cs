@@ -259,6 +259,11 @@ public class JobTests : Fresh
 		Engine.Step();
 		Assert.Equal("0", Text("ScoreBoard"));
 		Assert.Equal(new[] { "Happy", "Happy", "Happy" }, Lives);
+
+		// A mouse that has not started to move can be resumed.
+		OTObject idle = OT.CreateSpriteAt("Yellow-Mouse", new Vector2(0, 0));
+		idle.GetComponent<EscapeBehaviour>().Resume();
+		idle.GetComponent<AttackBehaviour>().Resume();
 	}
 
 	[Fact]

@@ -84,7 +84,9 @@ public  abstract class EscapeBehaviour : MouseBehaviour {
 	
 	override public void Resume() {
 		base.Resume();
-		Tweener.Resume();
+		if (Tweener!=null) {
+			Tweener.Resume();
+		}
 	}
 
 }

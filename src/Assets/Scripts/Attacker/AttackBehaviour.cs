@@ -78,7 +78,9 @@ public abstract class AttackBehaviour : MouseBehaviour {
 	
 	override public void Resume() {
 		base.Resume();
-		Tweener.Resume();
+		if (Tweener!=null) {
+			Tweener.Resume();
+		}
 	}
 	
 
