@@ -18,7 +18,7 @@ public abstract class Fresh : IDisposable
 		Scenes.Register();
 		Engine.Reset();
 		Engine.Log = Log;
-		// The ads manager's static state outlives Engine.Reset: ads received in earlier tests are forgotten here.
+		// The ads manager's static state outlives Engine.Reset: ads received or requested in earlier tests are forgotten here.
 		bool on = AdsManager.Enabled;
 		AdsManager.Enabled = false;
 		AdsManager.Enabled = on;

@@ -229,8 +229,6 @@ public class RulesTests : Fresh
 			IAdNetwork admob = AdsManager.GetNetworkByName("admob");
 			Assert.Equal("AdMob", admob.Name);
 			Assert.Null(AdsManager.GetNetworkByName("Chartboost"));
-			admob.RequestInterstitial();
-			Engine.Step(); // ends a manager request that an earlier test's reset cut short
 
 			AdsManager.RequestInterstitial("AdMob");
 			Assert.Equal((true, false), (AdsManager.IsReceivingInterstitial, AdsManager.IsInterstitialReceived));
@@ -245,6 +243,16 @@ public class RulesTests : Fresh
 			Assert.Equal((false, false), (AdsManager.IsReceivingInterstitial, AdsManager.IsInterstitialReceived));
 			AdsManager.ShowInterstitial(admob);
 			Assert.Single(Log.ToString().Split('\n'), l => l.Contains("interstitial shown"));
+
+			// A request whose answer came while the manager was off does not block the next one.
+			AdsManager.Enabled = true;
+			AdsManager.RequestInterstitial("AdMob");
+			AdsManager.Enabled = false;
+			Engine.Step();
+			AdsManager.Enabled = true;
+			AdsManager.RequestInterstitial("AdMob");
+			Engine.Step();
+			Assert.True(AdsManager.IsInterstitialReceived);
 		}
 		finally
 		{

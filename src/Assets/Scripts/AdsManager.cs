@@ -107,6 +107,9 @@ public static class AdsManager
             if (!_IsEnabled)
             {
                 HideAllBanners();
+                _IsReceivingAppWall = false;
+                _IsReceivingInterstitial = false;
+                _IsReceivingBanner = false;
                 _IsAppWallReceived = false;
                 _IsInterstitialReceived = false;
                 _IsBannerReceived = false;
