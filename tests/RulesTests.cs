@@ -236,6 +236,8 @@ public class RulesTests : Fresh
 			Assert.Equal((false, true), (AdsManager.IsReceivingInterstitial, AdsManager.IsInterstitialReceived));
 			AdsManager.ShowInterstitial();
 			Assert.Contains("Ad: AdMob interstitial shown", Log.ToString());
+			Engine.Step();
+			Assert.False(AdsManager.IsInterstitialReceived); // a dismissed interstitial is used up
 
 			AdsManager.Enabled = false;
 			AdsManager.RequestInterstitial("AdMob");

@@ -571,6 +571,7 @@ public static class AdsManager
             return;
         }
 
+        _IsInterstitialReceived = false;
         if (DismissInterstitial != null)
         {
             DismissInterstitial(sender);
@@ -626,6 +627,7 @@ public static class AdsManager
             return;
         }
 
+        _IsAppWallReceived = false;
         if (DismissAppWall != null)
         {
             DismissAppWall(sender);
