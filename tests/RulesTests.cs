@@ -107,7 +107,8 @@ public class RulesTests : Fresh
 	[Fact]
 	public void SharesAndRowsKeepTheirCounts()
 	{
-		RandomAttackWave wave = new RandomAttackWave(new PlayGrid(new AlveTo.Game.Scene(new Vector2(1280, 960), new Rect(0, 370, 1280, 807)), 10, 20, 45, 150));
+		PlayGrid grid = new PlayGrid(new AlveTo.Game.Scene(new Vector2(1280, 960), new Rect(0, 370, 1280, 807)), 10, 20, 45, 150);
+		RandomAttackWave wave = new RandomAttackWave(grid);
 		Func<int, AttackerShare[], int[]> counts = (n, shares) =>
 		{
 			MovementPattern[] mps = Enumerable.Range(0, n).Select(i => new MovementPattern()).ToArray();
@@ -124,6 +125,11 @@ public class RulesTests : Fresh
 
 		Assert.Equal(Enumerable.Range(1, 10), ((int[])Call(wave, "UnrepeatedRandomRows", false)).OrderBy(r => r));
 		Assert.Equal(new[] { 1, 3, 5, 7, 9 }, ((int[])Call(wave, "UnrepeatedRandomRows", true)).OrderBy(r => r));
+
+		// A wing formation reaches the last grid row as well as the first.
+		WingAttackWave wing = new WingAttackWave(grid);
+		int[] wingRows = Enumerable.Range(0, 300).SelectMany(i => (MovementPattern[])Call(wing, "VeryEasy1", 0)).Select(m => m.AttackPoint.Row).ToArray();
+		Assert.Equal((1, 10), (wingRows.Min(), wingRows.Max()));
 	}
 
 	[Fact]

@@ -1002,7 +1002,7 @@ namespace AlveTo.Game.MyLovelyCheese.Pattern
             }
 
             int center = (numOfAffectedRows - 1) / 2 + 1;
-            int centerRow = UnityEngine.Random.Range(center , PlayGrid.Rows - center + 1);
+            int centerRow = UnityEngine.Random.Range(center , PlayGrid.Rows - center + 2);
             for (int col=1; col <= (prop.NumOfAttackColumns * 2); col+=2)
             {
                 patterns.Add(CreateMovemmentPattern(AttackerType.Uknown, centerRow, col, 
