@@ -222,6 +222,7 @@ public class RulesTests : Fresh
 		};
 		Assert.Equal((5, "Happy Happy Happy Happy Happy"), resumed(9));
 		Assert.Equal((1, "Happy Angry Angry"), resumed(1));
+		Assert.False(OT.ObjectByName("HurtEffect").visible); // lives lost before are not felt again
 		Assert.Equal((3, "Happy Happy Happy"), resumed(0));
 	}
 

@@ -22,8 +22,6 @@ public class LifeManager : MonoBehaviour {
 		InitialNumberOfLives = PlayModeMan.PlayMode.InitialLives;
 		MaxNumOfLives = PlayModeMan.PlayMode.MaxLives;
 		
-		_HurtEffect = OT.ObjectByName("HurtEffect").GetComponent<HurtEffect>();
-		
 		if (AlveTo.Game.MyLovelyCheese.Settings.IsResumeFromPrematureExit) {
 			int lives = AlveTo.Game.MyLovelyCheese.Settings.NumOfLives;
 			if (lives > MaxNumOfLives) {
@@ -45,6 +43,9 @@ public class LifeManager : MonoBehaviour {
 		} else {
 			AddLife(InitialNumberOfLives);
 		}
+		
+		// Found after the saved lives are restored, so that lives lost before show no hurt effect.
+		_HurtEffect = OT.ObjectByName("HurtEffect").GetComponent<HurtEffect>();
 	}
 	
 	public void GameOver() {
