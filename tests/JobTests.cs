@@ -5,6 +5,7 @@ using System.Linq;
 using AlveTo.Game;
 using AlveTo.Game.MyLovelyCheese;
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
 using Xunit;
 
 // One test a job of jobs.md (1-14): each loads a scene through the host's builders and plays it with taps, keys and clicks.
@@ -416,9 +417,12 @@ public class JobTests : Fresh
 		Assert.Contains("SUCCESS" + Environment.NewLine + "Ready", Log.ToString());
 		OMGameServiceBase service = (OMGameServiceBase)OMGameService.Instance();
 		Assert.True(service.IsAuthenticated);
+		List<string> boards = new List<string>();
+		service.ScorePosted += boards.Add;
 		service.PostScore("mlc_best", 1200);
 		service.ShowLeaderboardUI();
 		Assert.Contains("Leaderboard mlc_best: 1200", Log.ToString());
+		Assert.Equal(new[] { "mlc_best" }, boards);
 
 		// GameCircle: a score posted before the last one's result has come is reported once, as is the last.
 		OMGameServiceBase circles = (OMGameServiceBase)OMGameCircles.Instance();
@@ -427,6 +431,23 @@ public class JobTests : Fresh
 		circles.ScorePosted += id => { posted.Add(id); if (posted.Count == 1) circles.PostScore("mlc_week", 900); };
 		circles.PostScore("mlc_best", 1300);
 		Assert.Equal(new[] { "mlc_best", "mlc_week" }, posted);
+
+		// A sign-in turned down after the status check is reported as not signed in.
+		ISocialPlatform gpg = Social.Active;
+		Social.Active = new SignInRefused();
+		string error = null;
+		service.ServiceNotReady += e => error = e;
+		((OMGoogleGameServices)service).OnCheckStatus(OMGameServiceMessage.SUCCESS);
+		Social.Active = gpg;
+		Assert.Equal(OMGameServiceMessage.MSG_NOT_SIGNED_IN, error);
+	}
+
+	class SignInRefused : ISocialPlatform, ILocalUser
+	{
+		public ILocalUser localUser => this;
+		public void Authenticate(Action<bool> callback) => callback(false);
+		public void ShowLeaderboardUI() { }
+		public void ReportScore(long score, string board, Action<bool> callback) => callback(false);
 	}
 
 	[Fact]

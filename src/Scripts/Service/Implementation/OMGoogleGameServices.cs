@@ -45,7 +45,7 @@ public class OMGoogleGameServices : OMGameServiceBase
 
     public override void PostScore(string leaderboardId, long score)
     {
-        Social.ReportScore(score, leaderboardId, OnPostScore);  
+        Social.ReportScore(score, leaderboardId, state => OnPostScore(leaderboardId, state));  
     }
 
     public static OMGoogleGameServices Instance()
@@ -73,15 +73,15 @@ public class OMGoogleGameServices : OMGameServiceBase
         }
         else
         {
-            OnServiceNotReady(_ServiceStatus);
+            OnServiceNotReady(_ServiceStatus == OMGameServiceMessage.SUCCESS ? OMGameServiceMessage.MSG_NOT_SIGNED_IN : _ServiceStatus);
         }
     }
 
-    void OnPostScore(bool state)
+    void OnPostScore(string leaderboardId, bool state)
     {
         if (state)
-            OnScorePosted(string.Empty);
+            OnScorePosted(leaderboardId);
         else
-            OnScoreNotPosted(string.Empty, string.Empty);
+            OnScoreNotPosted(leaderboardId, string.Empty);
     }
 }
