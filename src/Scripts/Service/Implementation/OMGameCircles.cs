@@ -18,7 +18,8 @@ public class OMGameCircles : OMGameServiceBase {
 
     public static IOMGameService Instance () 
     {
-        if(_GameCircles == null)
+        // Made with new, it has no engine object, so Unity's == null is always true for it.
+        if(ReferenceEquals(_GameCircles, null))
         {
             _GameCircles = new OMGameCircles();
         }

@@ -50,7 +50,8 @@ public class OMGoogleGameServices : OMGameServiceBase
 
     public static OMGoogleGameServices Instance()
     {
-        if (_GameService == null)
+        // Made with new, it has no engine object, so Unity's == null is always true for it.
+        if (ReferenceEquals(_GameService, null))
         {
             _GameService = new OMGoogleGameServices();
         }
