@@ -36,6 +36,8 @@ public class OMGameCircles : OMGameServiceBase {
     {
         if(!IsAuthenticated) 
         {
+            AGSClient.ServiceReadyEvent -= OnServiceReady;
+            AGSClient.ServiceNotReadyEvent -= OnServiceNotReady;
             AGSClient.ServiceReadyEvent += OnServiceReady;
             AGSClient.ServiceNotReadyEvent += OnServiceNotReady;
             AGSClient.SetPopUpLocation(GameCirclePopupLocation.BOTTOM_CENTER);
