@@ -199,6 +199,7 @@ public class RulesTests : Fresh
 		Assert.False(lucky.visible);
 		Assert.Equal(new[] { "Fast Kill", "Risky Kill", "Platoon Kill", "Lucky Kill", "Smash Kill" }, Texts("KillSignTitle"));
 		Assert.Equal(new[] { "x2", "x4", "x24", "+500", "+100" }, Texts("KillSignScore"));
+		Assert.Equal(new[] { "Sound: fast_kill", "Sound: risky_kill", "Sound: lucky_kill" }, Log.ToString().Split(Environment.NewLine).Where(l => l.EndsWith("_kill")));
 		Assert.Equal("30,750", board.GetComponent<OTTextSprite>().text);
 
 		board.LifeAwardScore = 1;

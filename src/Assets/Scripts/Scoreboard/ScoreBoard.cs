@@ -242,6 +242,11 @@ public class ScoreBoard : MonoBehaviour
                 ShowKillSign (LastPosition, RISKY_PLATOON_KILL_TITLE,
                     WaveScoreMultiplier, MultiplierType.Multiply, 2);
 
+                if (RiskyKillFX != null)
+                {
+                    RiskyKillFX.Play ();
+                }
+
                 Effect.RiskyKill (LastPosition);
 
                 Log (string.Format ("Risky Platoon Kill X{0}.", WaveScoreMultiplier));
@@ -288,6 +293,11 @@ public class ScoreBoard : MonoBehaviour
 
                 ShowKillSign (LastPosition, RISKY_KILL_TITLE,
                     WaveScoreMultiplier, MultiplierType.Multiply, 2);
+
+                if (RiskyKillFX != null)
+                {
+                    RiskyKillFX.Play ();
+                }
 
                 Effect.RiskyKill (LastPosition);
 
