@@ -200,6 +200,7 @@ public class RulesTests : Fresh
 		Assert.Equal(new[] { "Fast Kill", "Risky Kill", "Platoon Kill", "Lucky Kill", "Smash Kill" }, Texts("KillSignTitle"));
 		Assert.Equal(new[] { "x2", "x4", "x24", "+500", "+100" }, Texts("KillSignScore"));
 		Assert.Equal(new[] { "Sound: fast_kill", "Sound: risky_kill", "Sound: lucky_kill" }, Log.ToString().Split(Environment.NewLine).Where(l => l.EndsWith("_kill")));
+		Assert.Equal(new Color(0f, 1f, 28f / 255f), Engine.Objects.First(g => g.name == "KillSignTitle").GetComponent<OTTextSprite>().tintColor); // green
 		Assert.Equal("30,750", board.GetComponent<OTTextSprite>().text);
 
 		board.LifeAwardScore = 1;

@@ -32,12 +32,12 @@ public class KillSign {
         if (text == "Fast Kill" || text == "Fast Platoon Kill" || text == "Platoon Kill") {
             title.size = new Vector2(title.size.x * 1.1f, title.size.y * 1.1f);
             score.size = new Vector2(score.size.x * 1.1f, score.size.y * 1.1f);
-            title.tintColor = new Color(0f, 255f, 28f);
+            title.tintColor = new Color(0f, 1f, 28f / 255f);
         }
         if (text == "Risky Kill" || text == "Risky Platoon Kill") {
             title.size = new Vector2(title.size.x * 1.1f, title.size.y * 1.1f);
             score.size = new Vector2(score.size.x * 1.1f, score.size.y * 1.1f);
-            title.tintColor = new Color(0f, 255f, 28f);
+            title.tintColor = new Color(0f, 1f, 28f / 255f);
         }
 
         title.text = text;
