@@ -8,7 +8,7 @@ namespace AlveTo.Game
 
         public override string ToString()
         {
-            return this.Name.ToString() + ", " + this.Id.ToString();
+            return this.Name + ", " + this.Id.ToString();
         }
 
         public override bool Equals(object o)
